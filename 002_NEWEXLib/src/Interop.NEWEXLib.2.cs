@@ -32,6 +32,14 @@ namespace NEWEXLib
         [global::System.Runtime.InteropServices.DispIdAttribute(-552)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void AboutBox();
+        /// <summary>
+        /// The events of _DExplorerTreeEvents_Event; the runtime routes them to its event provider.
+        /// </summary>
+        public virtual extern event _DExplorerTreeEvents_KeyPressEventHandler KeyPress;
+        public virtual extern event _DExplorerTreeEvents_MouseUpEventHandler MouseUp;
+        public virtual extern event _DExplorerTreeEvents_MouseDownEventHandler MouseDown;
+        public virtual extern event _DExplorerTreeEvents_TreeDataChangedEventHandler TreeDataChanged;
+        public virtual extern event _DExplorerTreeEvents_OnDirChangedEventHandler OnDirChanged;
     }
 
     /// <summary>
@@ -118,11 +126,9 @@ namespace NEWEXLib
     /// only for managed handlers to subscribe.
     /// </summary>
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerTreeEvents_MouseUpEventHandler(short Button, short Shift, [global::System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_XPOS_PIXELS")] int x, [global::System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_YPOS_PIXELS")] int y);
 
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerTreeEvents_OnDirChangedEventHandler();
 
     /// <summary>
@@ -130,42 +136,33 @@ namespace NEWEXLib
     /// reads the value back after the handler returns.
     /// </summary>
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerTreeEvents_KeyPressEventHandler(ref short KeyAscii);
 
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerTreeEvents_MouseDownEventHandler(short Button, short Shift, [global::System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_XPOS_PIXELS")] int x, [global::System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_YPOS_PIXELS")] int y);
 
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerTreeEvents_TreeDataChangedEventHandler();
 
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerListEvents_MouseUpEventHandler(short Button, short Shift, [global::System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_XPOS_PIXELS")] int x, [global::System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_YPOS_PIXELS")] int y);
 
     /// <summary>
     /// Operation is a short code chosen by the control; this declaration does not give its meaning.
     /// </summary>
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerListEvents_OnShellopDoneEventHandler(short Operation);
 
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerListEvents_GetFileNameEventHandler();
 
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DExplorerListEvents_KeyPressEventHandler(ref short KeyAscii);
 
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerListEvents_MouseDownEventHandler(short Button, short Shift, [global::System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_XPOS_PIXELS")] int x, [global::System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_YPOS_PIXELS")] int y);
 
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerListEvents_FolderClickEventHandler();
 
     /// <summary>
@@ -173,7 +170,6 @@ namespace NEWEXLib
     /// handler's arguments can be passed straight to that call.
     /// </summary>
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)16)]
     public delegate void _DExplorerListEvents_DirRenamedEventHandler([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string Oldname, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string Newname, int Data);
 
     /// <summary>

@@ -201,5 +201,16 @@ namespace NEWEXLib
          System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [System.Runtime.InteropServices.DispId(-552)]
       public virtual extern void AboutBox ();
+
+      /// <summary>
+      /// The events of _DExplorerListEvents_Event; the runtime routes them to its event provider.
+      /// </summary>
+      public virtual extern event _DExplorerListEvents_DirRenamedEventHandler DirRenamed;
+      public virtual extern event _DExplorerListEvents_OnShellopDoneEventHandler OnShellopDone;
+      public virtual extern event _DExplorerListEvents_MouseUpEventHandler MouseUp;
+      public virtual extern event _DExplorerListEvents_MouseDownEventHandler MouseDown;
+      public virtual extern event _DExplorerListEvents_KeyPressEventHandler KeyPress;
+      public virtual extern event _DExplorerListEvents_GetFileNameEventHandler GetFileName;
+      public virtual extern event _DExplorerListEvents_FolderClickEventHandler FolderClick;
    }
 }
