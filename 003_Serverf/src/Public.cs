@@ -90,7 +90,7 @@ namespace Server_f
                 FileStream fs = new FileStream(fpath, FileMode.Create);
                 StreamWriter fw = new StreamWriter(fs);
 
-                for (int i = 0; i < fileExNameT.Length; i++)
+                for (int i = 0; i < fileExName.Length; i++)
                 {
                     fw.WriteLine(fileExName[i]);
                 }
