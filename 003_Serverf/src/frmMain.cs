@@ -36,8 +36,6 @@ namespace Server_f
         void frmMain_Load(object sender, EventArgs e)
         {
             Public.com_sbh = GetOfMACAddr.getGuid().ToString();
-            dataLog1.sbh.Clear();
-            dataLog1.表1.Clear();
             daSbh.Fill(dataLog1.sbh);
             d1.Fill(dataLog1.表1);
             Public.on_max = dataLog1.表1.Rows.Count;
