@@ -140,6 +140,35 @@ namespace Tests
         }
 
         [Fact]
+        public void ANewClientGetsTheKeyAndOkAddsItWithItsClientCode()
+        {
+            WithServer(dir => { }, dir =>
+            {
+                // behind the licence check: the key and client count as a registered server holds them after load
+                string key = Public.key;
+                int comMax = Public.com_max;
+                try
+                {
+                    Public.key = "0123456789AB";
+                    Public.com_max = 5;
+                    Assert.Equal("ok,0123456789AB,127.0.0.1:" + Environment.MachineName + ",<EOF>", Send("yao,new1,Secret,<EOF>"));
+
+                    Assert.Equal("", Send("ok,new1,<EOF>"));
+                    Assert.Equal(2L, dir.Sql("select count(*) from 表1"));
+                    string clientCode = Public.getClient_mm("new1");
+                    Assert.Equal("NEW1 " + clientCode, dir.Sql("select sbm || ' ' || c_name from 表1 where sbm <> 'ABC1'"));
+                    Assert.Equal(2, Public.on_max);
+
+                    Public.key = "FEDCBA987654";
+                    string[] halves = clientCode.Split('-'), otherHalves = Public.getClient_mm("new1").Split('-');
+                    Assert.Equal(halves[0], otherHalves[0]);
+                    Assert.NotEqual(halves[1], otherHalves[1]);
+                }
+                finally { Public.key = key; Public.com_max = comMax; }
+            });
+        }
+
+        [Fact]
         public void QPrintfChecksTheAdminPassword()
         {
             WithServer(dir => { }, dir =>
