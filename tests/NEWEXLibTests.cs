@@ -54,6 +54,9 @@ namespace Tests
             _DExplorerTreeEvents_Event events = new _DExplorerTreeEvents_EventProvider(cp);
             int first = 0, second = 0;
             _DExplorerTreeEvents_OnDirChangedEventHandler h1 = () => first++, h2 = () => second++;
+            // removing before any add finds nothing to remove, on either provider
+            events.OnDirChanged -= h1;
+            ((_DExplorerListEvents_Event)new _DExplorerListEvents_EventProvider(cp)).FolderClick -= () => { };
             events.OnDirChanged += h1;
             events.OnDirChanged += h2;
 

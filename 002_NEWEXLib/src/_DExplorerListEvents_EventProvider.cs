@@ -87,9 +87,9 @@ namespace NEWEXLib {
         public void remove_DirRenamed(NEWEXLib._DExplorerListEvents_DirRenamedEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                // Read once before the loop; the break directly after RemoveAt keeps the loop from
-                // indexing past the shortened list.
-                int count = this.m_aEventSinkHelpers.Count;
+                // Read once before the loop, 0 while there is no list; the break directly after
+                // RemoveAt keeps the loop from indexing past the shortened list.
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerListEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerListEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_DirRenamedDelegate != null) 
@@ -142,7 +142,7 @@ namespace NEWEXLib {
         public void remove_OnShellopDone(NEWEXLib._DExplorerListEvents_OnShellopDoneEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerListEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerListEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_OnShellopDoneDelegate != null) 
@@ -191,7 +191,7 @@ namespace NEWEXLib {
         public void remove_MouseUp(NEWEXLib._DExplorerListEvents_MouseUpEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerListEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerListEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_MouseUpDelegate != null) 
@@ -240,7 +240,7 @@ namespace NEWEXLib {
         public void remove_MouseDown(NEWEXLib._DExplorerListEvents_MouseDownEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerListEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerListEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_MouseDownDelegate != null) 
@@ -289,7 +289,7 @@ namespace NEWEXLib {
         public void remove_KeyPress(NEWEXLib._DExplorerListEvents_KeyPressEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerListEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerListEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_KeyPressDelegate != null) 
@@ -338,7 +338,7 @@ namespace NEWEXLib {
         public void remove_GetFileName(NEWEXLib._DExplorerListEvents_GetFileNameEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerListEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerListEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_GetFileNameDelegate != null) 
@@ -387,7 +387,7 @@ namespace NEWEXLib {
         public void remove_FolderClick(NEWEXLib._DExplorerListEvents_FolderClickEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerListEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerListEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_FolderClickDelegate != null) 

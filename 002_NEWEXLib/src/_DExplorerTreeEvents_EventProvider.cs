@@ -89,9 +89,9 @@ namespace NEWEXLib {
         public void remove_KeyPress(NEWEXLib._DExplorerTreeEvents_KeyPressEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                // Count is read once; the break right after RemoveAt keeps the loop from indexing
-                // the shortened list.
-                int count = this.m_aEventSinkHelpers.Count;
+                // Count is read once, 0 while there is no list; the break right after RemoveAt keeps
+                // the loop from indexing the shortened list.
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerTreeEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerTreeEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_KeyPressDelegate != null) 
@@ -144,7 +144,7 @@ namespace NEWEXLib {
         public void remove_MouseUp(NEWEXLib._DExplorerTreeEvents_MouseUpEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerTreeEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerTreeEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_MouseUpDelegate != null) 
@@ -193,7 +193,7 @@ namespace NEWEXLib {
         public void remove_MouseDown(NEWEXLib._DExplorerTreeEvents_MouseDownEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerTreeEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerTreeEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_MouseDownDelegate != null) 
@@ -242,7 +242,7 @@ namespace NEWEXLib {
         public void remove_TreeDataChanged(NEWEXLib._DExplorerTreeEvents_TreeDataChangedEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerTreeEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerTreeEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_TreeDataChangedDelegate != null) 
@@ -291,7 +291,7 @@ namespace NEWEXLib {
         public void remove_OnDirChanged(NEWEXLib._DExplorerTreeEvents_OnDirChangedEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1)) {
                     NEWEXLib._DExplorerTreeEvents_SinkHelper sinkHelper = ((NEWEXLib._DExplorerTreeEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                     if ((((sinkHelper.m_OnDirChangedDelegate != null) 
