@@ -56,7 +56,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public sealed class OleDbDataReader
+    public sealed class OleDbDataReader : IDisposable
     {
         readonly SqliteDataReader reader;
 
@@ -65,6 +65,7 @@ namespace System.Data.OleDb
         public object this[string name] { get { return reader[name]; } }
         public bool Read() { return reader.Read(); }
         public void Close() { reader.Close(); }
+        public void Dispose() { reader.Dispose(); }
     }
 
     public sealed class OleDbDataAdapter

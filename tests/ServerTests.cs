@@ -234,6 +234,7 @@ namespace Tests
                 dir.Sql("alter table user_p add column print BOOLEAN; insert into user_p values('Manager', 1); insert into user_p values('Guest', 0)");
                 Public.uset_type = "MANAGER";
                 Assert.True(Public.popedom("print"));
+                dir.Sql("insert into user_p values('Clerk', 0)"); // the check left no reader holding the database
                 Public.uset_type = "Guest";
                 Assert.False(Public.popedom("print"));
                 Public.uset_type = "nobody";

@@ -440,12 +440,13 @@ namespace Server_f
             OleDbCommand cmd = new OleDbCommand(sql, myconn);
             cmd.Parameters.AddWithValue("@usetDesc", uset_type ?? "");
             myconn.Open();
-            OleDbDataReader rd = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-            if (rd.Read())
-                return (bool)rd[p_desc];
-            else
-                return false;
+            using (OleDbDataReader rd = cmd.ExecuteReader(CommandBehavior.CloseConnection))
+            {
+                if (rd.Read())
+                    return (bool)rd[p_desc];
+                else
+                    return false;
+            }
         }
 
         private static void CRC(byte[] data, int len)
