@@ -134,8 +134,11 @@ namespace Tests
             WithServer(dir => { }, dir =>
             {
                 Assert.Equal("", Send("ok,abc1,<EOF>"));
+                // a new client on this unregistered server: the client code needs the key, nothing is added
+                Assert.Equal("", Send("ok,new9,<EOF>"));
                 Assert.Equal(1L, dir.Sql("select count(*) from 表1"));
                 Assert.Equal(1, Public.on_max);
+                Assert.Equal("ok,,127.0.0.1:" + Environment.MachineName + ",<EOF>", Send("yao,abc1,Secret,<EOF>"));
             });
         }
 

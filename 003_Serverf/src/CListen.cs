@@ -24,12 +24,14 @@ namespace Server_f
 		public void LinkStart()
         {
             string Sqlstr;
-            OleDbConnection myConn;
+            OleDbConnection myConn = null;
             OleDbCommand myCmd;
            
 			byte[] bytes = new byte[1024];
 			string data = "";
             int i = 0;
+            try
+            {
             while (i < 100000 )
             {
                 int bytesRec = handler.Receive(bytes);
@@ -155,6 +157,16 @@ namespace Server_f
             handler.Shutdown(SocketShutdown.Both);
             handler.Close();
             return;
+            }
+            catch (Exception)
+            {
+                // a request that fails gets no answer; the server goes on serving the other clients
+            }
+            finally
+            {
+                if (myConn != null) myConn.Close();
+                handler.Close();
+            }
         
 		}
 	}
