@@ -204,7 +204,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SettingsFilesRoundTripAndAShortListIsCopied()
+        public void SettingsFilesRoundTripAndAMissingSecondFileGetsItsOwnList()
         {
             string[] names = Public.fileExName, namesT = Public.fileExNameT;
             using (var dir = new ServerDir())
@@ -223,7 +223,7 @@ namespace Tests
                     Public.fileExNameT = namesT;
                     File.Delete(Path.Combine(dir.Dir, "\\userset1.ppd"));
                     Public.setFileSetupRead();
-                    Assert.Equal(new[] { ".a", ".b" }, File.ReadAllLines(Path.Combine(dir.Dir, "\\userset1.ppd")));
+                    Assert.Equal(namesT, File.ReadAllLines(Path.Combine(dir.Dir, "\\userset1.ppd")));
                 }
                 finally { Public.fileExName = names; Public.fileExNameT = namesT; }
             }

@@ -39,8 +39,9 @@ namespace Server_f
 
                 Application.Run(new frmMain());
             }
-            catch
-            {                
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }     
 		}
 
@@ -90,9 +91,9 @@ namespace Server_f
                 FileStream fs = new FileStream(fpath, FileMode.Create);
                 StreamWriter fw = new StreamWriter(fs);
 
-                for (int i = 0; i < fileExName.Length; i++)
+                for (int i = 0; i < fileExNameT.Length; i++)
                 {
-                    fw.WriteLine(fileExName[i]);
+                    fw.WriteLine(fileExNameT[i]);
                 }
 
                 fw.Close();
