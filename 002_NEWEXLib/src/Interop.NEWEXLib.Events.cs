@@ -28,8 +28,8 @@ namespace NEWEXLib
     /// event provider asks the connection point container for.
     /// </summary>
     [ComImport]
-    [TypeLibType((short)4096)]
-    [InterfaceType((short)2)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("FAF949C3-1DAF-11D3-A0F9-00409505ECD6")]
     public interface _DVFDrvComboEvents {
     }

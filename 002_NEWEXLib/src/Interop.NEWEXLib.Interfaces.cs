@@ -3,10 +3,10 @@
 namespace NEWEXLib
 {
     /// <summary>
-    /// TypeLibType 34 is FCanCreate | FControl: the runtime creates this through COM by the Guid
+    /// FCanCreate | FControl: the runtime creates this through COM by the Guid
     /// below, so the Guid must match the registered control or activation fails.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)34)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | global::System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("NEWEXLib._DExplorerTreeEvents\0\0")]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
@@ -46,7 +46,7 @@ namespace NEWEXLib
     /// The drive picker exposes only AboutBox as a method; its events come through
     /// _DVFDrvComboEvents, named in the source list below.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)34)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | global::System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("NEWEXLib._DVFDrvComboEvents\0\0")]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
@@ -58,12 +58,12 @@ namespace NEWEXLib
     }
 
     /// <summary>
-    /// InterfaceType 2 is InterfaceIsIDispatch: calls go through IDispatch::Invoke by DispId, so
+    /// InterfaceIsIDispatch: calls go through IDispatch::Invoke by DispId, so
     /// reordering members is harmless but changing an id is not.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)4112)]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute((short)2)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [global::System.Runtime.InteropServices.GuidAttribute("05B9F8C9-05D2-11D1-A081-444553540000")]
     public interface _DExplorerList {
         /// <summary>
@@ -85,8 +85,8 @@ namespace NEWEXLib
     /// agree in DispId and parameters.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)4112)]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute((short)2)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [global::System.Runtime.InteropServices.GuidAttribute("05B9F8C5-05D2-11D1-A081-444553540000")]
     public interface _DExplorerTree {
         [global::System.Runtime.InteropServices.DispIdAttribute(11)]
@@ -112,9 +112,9 @@ namespace NEWEXLib
     /// and the other the creatable class, and they must not be swapped.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)4112)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [global::System.Runtime.InteropServices.GuidAttribute("FAF949C2-1DAF-11D3-A0F9-00409505ECD6")]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute((short)2)]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DVFDrvCombo {
         [global::System.Runtime.InteropServices.DispIdAttribute(-552)]
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -173,12 +173,12 @@ namespace NEWEXLib
     public delegate void _DExplorerListEvents_DirRenamedEventHandler([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string Oldname, [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string Newname, int Data);
 
     /// <summary>
-    /// TypeLibType 4096 is FDispatchable: the control raises these events through
+    /// FDispatchable: the control raises these events through
     /// IDispatch::Invoke, so each DispId must match what the control fires.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)4096)]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute((short)2)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [global::System.Runtime.InteropServices.GuidAttribute("05B9F8C6-05D2-11D1-A081-444553540000")]
     public interface _DExplorerTreeEvents {
         /// <summary>
@@ -211,8 +211,8 @@ namespace NEWEXLib
     }
 
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)4096)]
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute((short)2)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [global::System.Runtime.InteropServices.GuidAttribute("05B9F8CA-05D2-11D1-A081-444553540000")]
     public interface _DExplorerListEvents {
         /// <summary>
