@@ -23,24 +23,24 @@ namespace NEWEXLib
       /// The key code is passed by reference so a handler can change or clear it and the control
       /// sees the new value.
       /// </summary>
-      public void KeyPress (ref System.Int16 a)
+      public void KeyPress (ref System.Int16 KeyAscii)
       {
          // A null delegate means nobody subscribed, so the event is dropped; the control still
          // gets a normal return.
          if (m_KeyPressDelegate != null)
-            m_KeyPressDelegate (ref a);
+            m_KeyPressDelegate (ref KeyAscii);
       }
 
-      public void MouseUp (System.Int16 a, System.Int16 b, System.Int32 c, System.Int32 d)
+      public void MouseUp (System.Int16 Button, System.Int16 Shift, System.Int32 x, System.Int32 y)
       {
          if (m_MouseUpDelegate != null)
-            m_MouseUpDelegate (a, b, c, d);
+            m_MouseUpDelegate (Button, Shift, x, y);
       }
 
-      public void MouseDown (System.Int16 a, System.Int16 b, System.Int32 c, System.Int32 d)
+      public void MouseDown (System.Int16 Button, System.Int16 Shift, System.Int32 x, System.Int32 y)
       {
          if (m_MouseDownDelegate != null)
-            m_MouseDownDelegate (a, b, c, d);
+            m_MouseDownDelegate (Button, Shift, x, y);
       }
 
       public void TreeDataChanged ()
@@ -105,37 +105,37 @@ namespace NEWEXLib
       /// <summary>
       /// Both strings and the integer are passed to the handler unchanged.
       /// </summary>
-      public void DirRenamed (System.String a, System.String b, System.Int32 c)
+      public void DirRenamed (System.String Oldname, System.String Newname, System.Int32 Data)
       {
          if (m_DirRenamedDelegate != null)
-            m_DirRenamedDelegate (a, b, c);
+            m_DirRenamedDelegate (Oldname, Newname, Data);
       }
 
-      public void OnShellopDone (System.Int16 a)
+      public void OnShellopDone (System.Int16 Operation)
       {
          if (m_OnShellopDoneDelegate != null)
-            m_OnShellopDoneDelegate (a);
+            m_OnShellopDoneDelegate (Operation);
       }
 
-      public void MouseUp (System.Int16 a, System.Int16 b, System.Int32 c, System.Int32 d)
+      public void MouseUp (System.Int16 Button, System.Int16 Shift, System.Int32 x, System.Int32 y)
       {
          if (m_MouseUpDelegate != null)
-            m_MouseUpDelegate (a, b, c, d);
+            m_MouseUpDelegate (Button, Shift, x, y);
       }
 
-      public void MouseDown (System.Int16 a, System.Int16 b, System.Int32 c, System.Int32 d)
+      public void MouseDown (System.Int16 Button, System.Int16 Shift, System.Int32 x, System.Int32 y)
       {
          if (m_MouseDownDelegate != null)
-            m_MouseDownDelegate (a, b, c, d);
+            m_MouseDownDelegate (Button, Shift, x, y);
       }
 
       /// <summary>
       /// As with the tree, the handler may rewrite the key code through the reference.
       /// </summary>
-      public void KeyPress (ref System.Int16 a)
+      public void KeyPress (ref System.Int16 KeyAscii)
       {
          if (m_KeyPressDelegate != null)
-            m_KeyPressDelegate (ref a);
+            m_KeyPressDelegate (ref KeyAscii);
       }
 
       public void GetFileName ()
