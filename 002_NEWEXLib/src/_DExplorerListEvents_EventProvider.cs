@@ -26,28 +26,10 @@ namespace NEWEXLib {
         /// nulled both fields.
         /// </summary>
         private void Init() {
-            UCOMIConnectionPoint tmp;
             // Interface ID of the list control's outgoing event interface; a value the control
             // does not expose makes FindConnectionPoint fail.
-            Guid g = new Guid(new System.Byte[] {
-                        202,
-                        0xf8,
-                        0xb9,
-                        0x5,
-                        0xd2,
-                        0x5,
-                        0xd1,
-                        0x11,
-                        0xa0,
-                        0x81,
-                        0x44,
-                        0x45,
-                        0x53,
-                        0x54,
-                        0x0,
-                        0x0});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            this.m_ConnectionPoint = ((UCOMIConnectionPoint)(tmp));
+            Guid g = typeof(NEWEXLib._DExplorerListEvents).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
         

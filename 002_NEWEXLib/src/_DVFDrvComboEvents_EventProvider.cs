@@ -14,26 +14,8 @@ namespace NEWEXLib {
         /// FindConnectionPoint fail.
         /// </summary>
         private void Init() {
-            UCOMIConnectionPoint tmp;
-            Guid g = new Guid(new System.Byte[] {
-                        0xc3,
-                        0x49,
-                        0xf9,
-                        250,
-                        0xaf,
-                        0x1d,
-                        0xd3,
-                        0x11,
-                        160,
-                        249,
-                        0x0,
-                        0x40,
-                        0x95,
-                        0x5,
-                        0xec,
-                        0xd6});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            this.m_ConnectionPoint = ((UCOMIConnectionPoint)(tmp));
+            Guid g = typeof(NEWEXLib._DVFDrvComboEvents).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
