@@ -69,15 +69,15 @@ namespace Server_f
 
                 StreamReader sr = new StreamReader(fs);
 
-                string xxxx = "";
-                string yyy;
+                string text = "";
+                string line;
 
-                while ((yyy = sr.ReadLine()) != null)
-                    xxxx = xxxx + yyy + ",";
+                while ((line = sr.ReadLine()) != null)
+                    text = text + line + ",";
 
-                if (xxxx.Length > 0) xxxx = xxxx.Substring(0, xxxx.Length - 1);
+                if (text.Length > 0) text = text.Substring(0, text.Length - 1);
 
-                fileExName = xxxx.Split(',');
+                fileExName = text.Split(',');
 
                 sr.Close();
 
@@ -107,15 +107,15 @@ namespace Server_f
 
                 StreamReader sr = new StreamReader(fs);
 
-                string xxxx = "";
-                string yyy;
+                string text = "";
+                string line;
 
-                while ((yyy = sr.ReadLine()) != null)
-                    xxxx = xxxx + yyy + ",";
+                while ((line = sr.ReadLine()) != null)
+                    text = text + line + ",";
 
-                if (xxxx.Length > 0) xxxx = xxxx.Substring(0, xxxx.Length - 1);
+                if (text.Length > 0) text = text.Substring(0, text.Length - 1);
 
-                fileExNameT = xxxx.Split(',');
+                fileExNameT = text.Split(',');
 
                 sr.Close();
 
@@ -450,7 +450,7 @@ namespace Server_f
             }
         }
 
-        private static void CRC(byte[] data, int len)
+        private static void invert(byte[] data, int len)
         {
             for(int ii=0;ii<len;ii++)
             {
@@ -460,43 +460,43 @@ namespace Server_f
 
         public static void reversalFile(string fileName)
         {
-            FileStream a1 = new FileStream(fileName, FileMode.Open);
+            FileStream fs = new FileStream(fileName, FileMode.Open);
 
-            long file1 = a1.Length;
+            long left = fs.Length;
 
             byte[] buffer = new byte[1024];
 
-            while (file1 > 0)
-                if (file1 >= 1024)
+            while (left > 0)
+                if (left >= 1024)
             {                
-                a1.Seek(a1.Length- file1 , SeekOrigin.Begin);
+                fs.Seek(fs.Length- left , SeekOrigin.Begin);
 
-                a1.Read(buffer, 0, 1024);
+                fs.Read(buffer, 0, 1024);
 
-                CRC(buffer,1024);
+                invert(buffer,1024);
 
-                a1.Seek(a1.Length - file1, SeekOrigin.Begin);
+                fs.Seek(fs.Length - left, SeekOrigin.Begin);
 
-                a1.Write(buffer,0,1024);
+                fs.Write(buffer,0,1024);
 
-                file1 -= 1024;
+                left -= 1024;
             }
             else
             {
-                a1.Seek(a1.Length - file1, SeekOrigin.Begin);
+                fs.Seek(fs.Length - left, SeekOrigin.Begin);
 
-                a1.Read(buffer, 0, (int)file1);
+                fs.Read(buffer, 0, (int)left);
 
-                CRC(buffer, (int)file1);
+                invert(buffer, (int)left);
 
-                a1.Seek(a1.Length - file1, SeekOrigin.Begin);
+                fs.Seek(fs.Length - left, SeekOrigin.Begin);
 
-                a1.Write(buffer, 0, (int)file1);
+                fs.Write(buffer, 0, (int)left);
 
-                file1 -= file1;
+                left -= left;
 
             }
-            a1.Close();
+            fs.Close();
 
         }
     }
