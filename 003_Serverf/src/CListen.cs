@@ -44,8 +44,7 @@ namespace Server_f
                 }
             }
 
-            string s = data;
-            string[] ss = s.Split(',');
+            string[] ss = data.Split(',');
 
             byte[] msg;
 
@@ -72,7 +71,7 @@ namespace Server_f
                         fm.dataLog1.sbh.Clear();//批量读取数据
                         fm.dataLog1.表1.Clear();
                         fm.daSbh.Fill(fm.dataLog1.sbh);
-                        fm.d1.Fill(fm.dataLog1.表1);
+                        fm.da表1.Fill(fm.dataLog1.表1);
                         bool ok=false;
                         string ip = handler.LocalEndPoint.ToString();
                         ip= ip.Substring(0, ip.IndexOf(':'));

@@ -15,7 +15,7 @@ namespace Server_f
     {
         public DataLog dataLog1 = new DataLog();
         public OleDbDataAdapter daSbh = new OleDbDataAdapter("select * from sbh", Public.conn_path);
-        public OleDbDataAdapter d1 = new OleDbDataAdapter("select * from 表1", Public.conn_path);
+        public OleDbDataAdapter da表1 = new OleDbDataAdapter("select * from 表1", Public.conn_path);
 
         Label lblSerial = new Label();
         Label lblRegister = new Label();
@@ -37,7 +37,7 @@ namespace Server_f
         {
             Public.com_sbh = GetOfMACAddr.getGuid().ToString();
             daSbh.Fill(dataLog1.sbh);
-            d1.Fill(dataLog1.表1);
+            da表1.Fill(dataLog1.表1);
             Public.on_max = dataLog1.表1.Rows.Count;
 
             if (dataLog1.sbh.Rows.Count > 0)
